@@ -33,7 +33,7 @@ public static class Play
         var p = player.AddComponent<Player>();
         p.healthDisplay = new Text();
         p.shieldPos = 1.5f;
-        p.shield = new GameObject { tag = "Shield", transform = { position = new Vector3(0, 1.5f, 0) } };
+        p.shield = new GameObject { tag = "Shield", transform = { position = new Vector3(0, p.shieldPos, 0) } };
         p.shield.AddComponent<Collider>();
         p.ScoreManager = new GameObject { tag = "ScoreManager" };
         p.ScoreManager.AddComponent<ScoreManager>().scoreDisplay = new Text();
